@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A fresh player with its own PlayerPrefs file and the Slot scene as example/ builds it.</summary>
+public sealed class Game : IDisposable
+{
+    public readonly Logic Logic;
+    private readonly string m_Prefs = Path.GetTempFileName();
+
+    public Game()
+    {
+        Engine.Reset();
+        File.Delete(m_Prefs);
+        PlayerPrefs.path = m_Prefs;
+        Logic = SlotScene.Build();
+    }
+
+    public void Step(int frames = 1)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Step(Program.FrameTime);
+    }
+
+    /// <summary>Steps until the condition holds; false if it doesn't within the frames given.</summary>
+    public bool StepUntil(Func<bool> condition, int frames = 30 * 120)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            if (condition())
+                return true;
+            Step();
+        }
+        return condition();
+    }
+
+    /// <summary>Runs a coroutine on Logic, as the game's own calls do, to its end.</summary>
+    public void Run(IEnumerator routine)
+    {
+        bool done = false;
+        Logic.StartCoroutine(Track(routine, () => done = true));
+        Assert.True(StepUntil(() => done), "the coroutine did not end");
+    }
+
+    private static IEnumerator Track(IEnumerator routine, Action done)
+    {
+        yield return routine;
+        done();
+    }
+
+    public void SetRow(int row, params SlotType[] types)
+    {
+        for (int reel = 0; reel < types.Length; reel++)
+            Logic.m_Slots[reel].m_Item[row].SetInfo(SlotSetter.Instance.GetTypeInfo(types[reel]));
+    }
+
+    public void Dispose()
+    {
+        File.Delete(m_Prefs);
+    }
+}
