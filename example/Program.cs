@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
 using System.Text;
@@ -7,7 +8,8 @@ using UnityEngine;
 
 /// <summary>
 /// The host that does the Unity player's part: it registers the "Slot" scene, creates the first scene (LoadingScene)
-/// and steps frames of 1/30 s of game time until Application.Quit, showing the screen as text.
+/// and steps frames of 1/30 s of game time until Application.Quit, showing the screen as text. Typed lines are the
+/// clicks on the scene's buttons and the keys, one line one click.
 /// </summary>
 public static class Program
 {
@@ -27,10 +29,22 @@ public static class Program
         Engine.RegisterScene("Slot", () => SlotScene.Build());
         new GameObject("Loading").AddComponent<LoadingScene>();
 
+        ConcurrentQueue<string> typed = new ConcurrentQueue<string>();
+        Thread reader = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+                typed.Enqueue(line);
+        });
+        reader.IsBackground = true;
+        reader.Start();
+
         ScreenView view = new ScreenView();
         Stopwatch clock = Stopwatch.StartNew();
         for (long frame = 1; !Engine.quitRequested; frame++)
         {
+            while (typed.TryDequeue(out string line))
+                Click(line);
             Engine.Step(FrameTime);
             view.Show();
             double ahead = frame * FrameTime / speed - clock.Elapsed.TotalSeconds;
@@ -39,6 +53,61 @@ public static class Program
         }
         return 0;
     }
+
+    /// <summary>
+    /// A typed line as the click that it stands for: the input fields are filled and Logic's handler is called, as
+    /// the button wired to it in the inspector does. An exception is printed and the game goes on, as in Unity.
+    /// </summary>
+    public static void Click(string line)
+    {
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        Logic logic = UnityEngine.Object.FindObjectOfType<Logic>();
+        if (words.Length == 0 || logic == null)
+            return;
+        try
+        {
+            switch (words[0])
+            {
+                case "charge":
+                    logic.m_ChargeInput.text = words.Length > 1 ? words[1] : "";
+                    logic.MenuCharge();
+                    break;
+                case "menu":
+                    logic.OnMenuBtn();
+                    break;
+                case "close":
+                    logic.CloseMenu();
+                    break;
+                case "machine":
+                    // 설정 버튼은 기계 설정 창에 있어, 창이 닫혀 있으면 누를 수 없다.
+                    if (!logic.m_MachineSetObj.activeSelf)
+                    {
+                        Console.WriteLine("machine: the machine panel is closed");
+                        break;
+                    }
+                    logic.m_StoreNumField.text = words.Length > 1 ? words[1] : "";
+                    logic.m_MachineNumField.text = words.Length > 2 ? words[2] : "";
+                    logic.SetMachine();
+                    break;
+                case "out":
+                    logic.OnOutScore();
+                    break;
+                case "exit":
+                    logic.OnExit();
+                    break;
+                case "key":
+                    Engine.PressKey(Enum.Parse<KeyCode>(words[1], true));
+                    break;
+                default:
+                    Console.WriteLine("commands: charge N, menu, close, machine STORE MACHINE, out, exit, key A, key B");
+                    break;
+            }
+        }
+        catch (Exception e)
+        {
+            UnityEngine.Debug.LogException(e);
+        }
+    }
 }
 
 /// <summary>The screen as text: a line for each thing that changes on it.</summary>
@@ -46,6 +115,7 @@ public class ScreenView
 {
     private int m_Width;
     private string m_Labels;
+    private string m_Panels;
 
     public ScreenView()
     {
@@ -67,6 +137,16 @@ public class ScreenView
         if (logic == null)
             return;
 
+        GreenLineEft green = logic.m_GreenLineEft;
+        string panels = "menu " + Shown(logic.m_MenuObj, "open", "closed") + ", machine panel " + Shown(logic.m_MachineSetObj, "open", "closed")
+            + ", green lines " + Shown(green.m_FirstLineAni.gameObject, "on", "off") + " " + Shown(green.m_SecondLineAni.gameObject, "on", "off")
+            + " " + Shown(green.m_ThirdLineAni.gameObject, "on", "off");
+        if (panels != m_Panels)
+        {
+            m_Panels = panels;
+            Console.WriteLine(panels);
+        }
+
         // 점수가 올라가는 동안은 줄을 찍지 않고, 라벨이 새 값에 멈췄을 때 한 줄.
         string labels = "credit " + logic.m_Credits.m_Text.text + "  score " + logic.m_Scores.m_ScoreText.text;
         if (labels != m_Labels && !logic.m_IsChangeScore)
@@ -82,5 +162,10 @@ public class ScreenView
             }
             Console.WriteLine(line);
         }
+    }
+
+    private static string Shown(GameObject go, string shown, string hidden)
+    {
+        return go.activeSelf ? shown : hidden;
     }
 }

@@ -162,7 +162,11 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
         m_MachineNum = PlayerPrefs.GetString("MachineNum", "1");
         m_StoreNum = PlayerPrefs.GetString("StoreNum", "1");
 
-        StartCoroutine(LogicCorutine());
+        // 기계 설정(SetMachine) 전의 첫 시작은 설정 창을 띄우고, 게임 루프는 SetMachine이 시작한다.
+        if (PlayerPrefs.GetInt("IsFirst1231", 1) == 0)
+            StartCoroutine(LogicCorutine());
+        else
+            m_MachineSetObj.SetActive(true);
 
         // Credit is stored as 10000 before it is read, so every launch starts with 10000 credit.
         PlayerPrefs.SetInt("Credit", 10000);
@@ -183,6 +187,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
         PlayerPrefs.SetString("MachineNum", m_MachineNum);
         PlayerPrefs.SetString("StoreNum", m_StoreNum);
 
+        m_MachineSetObj.SetActive(false);
         StartCoroutine(LoginRegist(true));
         StartCoroutine(LogicCorutine());
 

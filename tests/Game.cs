@@ -6,17 +6,22 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>A fresh player with its own PlayerPrefs file and the Slot scene as example/ builds it.</summary>
+/// <summary>
+/// A fresh player with its own PlayerPrefs file and the Slot scene as example/ builds it, on a machine that has been
+/// set up unless said otherwise.
+/// </summary>
 public sealed class Game : IDisposable
 {
     public readonly Logic Logic;
     private readonly string m_Prefs = Path.GetTempFileName();
 
-    public Game()
+    public Game(bool machineSet = true)
     {
         Engine.Reset();
         File.Delete(m_Prefs);
         PlayerPrefs.path = m_Prefs;
+        if (machineSet)
+            PlayerPrefs.SetInt("IsFirst1231", 0);
         Logic = SlotScene.Build();
     }
 
