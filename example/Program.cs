@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The host that does the Unity player's part: it registers the "Slot" scene, creates the first scene (LoadingScene)
@@ -18,16 +19,22 @@ public static class Program
     public static int Main(string[] args)
     {
         double speed = 1;
+        string bundles = null;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--speed")
                 speed = double.Parse(args[i + 1], CultureInfo.InvariantCulture);
+            else if (args[i] == "--bundles")
+                bundles = args[i + 1];
             else
                 throw new ArgumentException("unknown option " + args[i]);
         }
 
         Engine.RegisterScene("Slot", () => SlotScene.Build());
-        new GameObject("Loading").AddComponent<LoadingScene>();
+        if (bundles != null)
+            LoaderScene(bundles);
+        else
+            new GameObject("Loading").AddComponent<LoadingScene>();
 
         ConcurrentQueue<string> typed = new ConcurrentQueue<string>();
         Thread reader = new Thread(() =>
@@ -52,6 +59,16 @@ public static class Program
                 Thread.Sleep(TimeSpan.FromSeconds(ahead));
         }
         return 0;
+    }
+
+    /// <summary>The asset-bundle loader's scene: `load` with its progress image and step text, fetching from url.</summary>
+    public static load LoaderScene(string url)
+    {
+        load loader = new GameObject("Loader").AddComponent<load>();
+        loader.m_Img = new GameObject("Progress").AddComponent<Image>();
+        loader.m_Txt = new GameObject("Step").AddComponent<Text>();
+        loader.BundleURL = url;
+        return loader;
     }
 
     /// <summary>
@@ -116,6 +133,7 @@ public class ScreenView
     private int m_Width;
     private string m_Labels;
     private string m_Panels;
+    private string m_LoadStep;
 
     public ScreenView()
     {
@@ -124,6 +142,7 @@ public class ScreenView
             if (trigger != "End")
                 Console.WriteLine("effect: " + trigger);
         };
+        Engine.instantiated += obj => Console.WriteLine("instantiated: " + obj.name);
     }
 
     public void Show()
@@ -132,6 +151,12 @@ public class ScreenView
         {
             m_Width = Screen.width;
             Console.WriteLine("screen: " + Screen.width + "x" + Screen.height + (Screen.fullScreen ? " full screen" : " window"));
+        }
+        load loader = UnityEngine.Object.FindObjectOfType<load>();
+        if (loader != null && loader.m_Txt.text != m_LoadStep)
+        {
+            m_LoadStep = loader.m_Txt.text;
+            Console.WriteLine("loading: " + m_LoadStep);
         }
         Logic logic = UnityEngine.Object.FindObjectOfType<Logic>();
         if (logic == null)

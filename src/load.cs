@@ -22,7 +22,7 @@ public class load : MonoBehaviour
             yield return null;
 
         m_Txt.text = "1/4";
-        using (var www = WWW.LoadFromCacheOrDownload("ftp://203.0.113.10/AssetBundles", version))
+        using (var www = WWW.LoadFromCacheOrDownload(BundleURL + "/AssetBundles", version))
         {
             while (!www.isDone)
             {
@@ -35,7 +35,7 @@ public class load : MonoBehaviour
         }
 
         m_Txt.text = "2/4";
-        using (var www = WWW.LoadFromCacheOrDownload("ftp://203.0.113.10/AssetBundles.manifest", version))
+        using (var www = WWW.LoadFromCacheOrDownload(BundleURL + "/AssetBundles.manifest", version))
         {
             while (!www.isDone)
             {
@@ -48,7 +48,7 @@ public class load : MonoBehaviour
         }
 
         m_Txt.text = "3/4";
-        using (var www = WWW.LoadFromCacheOrDownload("ftp://203.0.113.10/game.manifest", version))
+        using (var www = WWW.LoadFromCacheOrDownload(BundleURL + "/game.manifest", version))
         {
             while (!www.isDone)
             {
@@ -61,7 +61,7 @@ public class load : MonoBehaviour
         }
 
         m_Txt.text = "4/4";
-        using (var www = WWW.LoadFromCacheOrDownload("ftp://203.0.113.10/game", version))
+        using (var www = WWW.LoadFromCacheOrDownload(BundleURL + "/game", version))
         {
             while (!www.isDone)
             {

@@ -34,11 +34,17 @@ namespace UnityEngine
         private readonly List<Component> m_Components = new List<Component>();
         private bool m_Active = true;
 
-        public GameObject(string name)
+        public GameObject(string name) : this(name, true)
+        {
+        }
+
+        // An asset out of a bundle is not in the scene until it is instantiated.
+        internal GameObject(string name, bool inScene)
         {
             this.name = name;
             AddComponent<Transform>();
-            Engine.Register(this);
+            if (inScene)
+                Engine.Register(this);
         }
 
         public GameObject gameObject { get { return this; } }
