@@ -20,17 +20,20 @@ public static class Program
     {
         double speed = 1;
         string bundles = null;
+        string server = null;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--speed")
                 speed = double.Parse(args[i + 1], CultureInfo.InvariantCulture);
             else if (args[i] == "--bundles")
                 bundles = args[i + 1];
+            else if (args[i] == "--server")
+                server = args[i + 1];
             else
                 throw new ArgumentException("unknown option " + args[i]);
         }
 
-        Engine.RegisterScene("Slot", () => SlotScene.Build());
+        Engine.RegisterScene("Slot", () => SlotScene.Build().m_ServerUrl = server);
         if (bundles != null)
             LoaderScene(bundles);
         else

@@ -156,6 +156,8 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
 
     public bool m_IsExit;
 
+    public string m_ServerUrl;
+
     private void Awake()
     {
 
@@ -1281,7 +1283,17 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
 
     public IEnumerator GetEventDat()
     {
-        yield return null;
+        WWW www = ServerRequest("event", "");
+        yield return www;
+        // 서버에 닿지 못하면 이벤트 없이 게임을 계속한다.
+        if (www.error == null && www.text.Length > 0)
+            m_EventList.Add(JsonUtility.FromJson<EventDats>(www.text));
+    }
+
+    // 게임 서버에 요청 하나: 가게와 기계 번호를 붙여 GET으로 보낸다.
+    private WWW ServerRequest(string call, string query)
+    {
+        return new WWW(m_ServerUrl + "/" + call + "?store=" + m_StoreNum + "&machine=" + m_MachineNum + query);
     }
 
     public void SetShip()
@@ -2580,7 +2592,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
 
     public IEnumerator SlotResultSend(SlotType type, int prizeMoney)
     {
-        yield return null;
+        yield return ServerRequest("result", "&type=" + (int)type + "&prize=" + prizeMoney);
     }
 
     public IEnumerator CallEventSet()
@@ -2676,11 +2688,11 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
     public IEnumerator LoginRegist(bool isLogin)
     {
         // 첫 로그인
-        yield return null;
+        yield return ServerRequest("login", "&login=" + (isLogin ? 1 : 0));
     }
 
     public IEnumerator SetEventStatus(bool status)
     {
-        yield return null;
+        yield return ServerRequest("status", "&status=" + (status ? 1 : 0));
     }
 }

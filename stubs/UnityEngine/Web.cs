@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine for running the game's scripts without Unity: downloads and asset bundles.
+// Stand-in of the Unity engine for running the game's scripts without Unity: downloads, asset bundles and JSON.
 // A download is real, made by .NET's own client (file://, http:// and ftp:// addresses). A Unity bundle's format is
 // the engine's own, so this stand-in's bundle is a text file that lists its assets' names, one a line ('#' starts a
 // comment), and a listed asset comes out as a GameObject of that name.
@@ -7,10 +7,21 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Text;
+using System.Text.Json;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
+    public static class JsonUtility
+    {
+        private static readonly JsonSerializerOptions s_Options = new JsonSerializerOptions { IncludeFields = true };
+
+        public static T FromJson<T>(string json)
+        {
+            return JsonSerializer.Deserialize<T>(json, s_Options);
+        }
+    }
+
     public static class Caching
     {
         public static bool ready { get { return true; } }
@@ -32,7 +43,14 @@ namespace UnityEngine
                 if (e.TotalBytesToReceive > 0)
                     m_Progress = (float)e.BytesReceived / e.TotalBytesToReceive;
             };
-            m_Download = m_Client.DownloadDataTaskAsync(new Uri(url));
+            try
+            {
+                m_Download = m_Client.DownloadDataTaskAsync(new Uri(url));
+            }
+            catch (Exception e)
+            {
+                m_Download = Task.FromException<byte[]>(e);
+            }
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version)
