@@ -62,14 +62,6 @@ namespace UnityEngine
             return (T)Attach(new T());
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            foreach (Component c in m_Components)
-                if (c is T t)
-                    return t;
-            return null;
-        }
-
         private Component Attach(Component c)
         {
             c.m_GameObject = this;

@@ -202,9 +202,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Done at once: a scene loads at the next frame and a bundle's asset at once.</summary>
     public class AsyncOperation
     {
-        public bool isDone { get { return true; } }
     }
 
     /// <summary>Kept in a JSON file, so that they last from one start to the next.</summary>
