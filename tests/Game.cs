@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -31,14 +32,19 @@ public sealed class Game : IDisposable
             Engine.Step(Program.FrameTime);
     }
 
-    /// <summary>Steps until the condition holds; false if it doesn't within the frames given.</summary>
-    public bool StepUntil(Func<bool> condition, int frames = 30 * 120)
+    /// <summary>
+    /// Steps until the condition holds; false if it doesn't within the frames given. With realTime, each frame
+    /// leaves a millisecond to the real requests that the game waits on.
+    /// </summary>
+    public bool StepUntil(Func<bool> condition, int frames = 30 * 120, bool realTime = false)
     {
         for (int i = 0; i < frames; i++)
         {
             if (condition())
                 return true;
             Step();
+            if (realTime)
+                Thread.Sleep(1);
         }
         return condition();
     }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -27,15 +26,9 @@ public class ServerTests
         return server;
     }
 
-    // The requests are real, so the frames leave them time.
     private static void Play(Game game, Func<bool> condition)
     {
-        for (int i = 0; i < 20000 && !condition(); i++)
-        {
-            game.Step();
-            Thread.Sleep(1);
-        }
-        Assert.True(condition());
+        Assert.True(game.StepUntil(condition, 20000, realTime: true));
     }
 
     [Fact]

@@ -155,9 +155,16 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        // Each type's message methods, looked up once rather than every frame.
+        private static readonly Dictionary<(Type, string), MethodInfo> s_Messages = new Dictionary<(Type, string), MethodInfo>();
+
         private static void Send(Component c, string message)
         {
-            MethodInfo method = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (!s_Messages.TryGetValue((c.GetType(), message), out MethodInfo method))
+            {
+                method = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                s_Messages[(c.GetType(), message)] = method;
+            }
             if (method == null)
                 return;
             try
