@@ -217,7 +217,7 @@ namespace UnityEngine
         }
 
         private static Store s_Store;
-        private static string s_Path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "PlayerPrefs.json");
+        private static string s_Path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "PlayerPrefs.json");
 
         /// <summary>The file; a host or a test may point it elsewhere.</summary>
         public static string path
