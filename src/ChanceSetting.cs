@@ -140,7 +140,7 @@ public class ChanceSetting : MonoBehaviour {
     }
     public bool GetIsNormal3Slot()
     {
-        float rand = Random.Range(0, 100);
+        float rand = Random.Range(0f, 100f);
         return rand < m_Normal3Slot;
     }
     public int GetAfterCherry4Cnt()
@@ -357,7 +357,7 @@ public class ChanceSetting : MonoBehaviour {
 
     public int GetNormalSlot3EventType()
     {        
-        int rand = Random.Range(0, 4500);
+        int rand = Random.Range(0, 900);
         if (rand < m_Three10RateCenterjoker)
         {
             return 1;

@@ -126,7 +126,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
     public bool m_IsCombo;
     public int[] m_ComboRate = { 1, 2, 3, 5, 10 };
 
-    public int m_MinislotCnt = -1;
+    public int m_MinislotCnt = -2;
     public int m_EventLine = -1;
 
     public int m_4LineIdx = -1;
@@ -237,8 +237,10 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
 
     public void MenuCharge()
     {
-        // int.Parse throws FormatException on empty or non-numeric input.
-        OnCharge(int.Parse(m_ChargeInput.text));
+        // Empty or non-numeric input charges nothing.
+        int money;
+        if (int.TryParse(m_ChargeInput.text, out money))
+            OnCharge(money);
     }
 
     public void OnCharge(int money)
@@ -269,14 +271,13 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
             m_GameCnt++;
             if (m_AfterBbangguCherryCnt <= 0)
                 m_IsAfterBbangguCherryEventOn = false;
-            // With no credit, the loop idles one frame at a time and spends nothing.
-            if (m_Credit <= 0)
+            // Below a spin's 300 credit, the loop idles one frame at a time and spends nothing.
+            if (m_Credit < 300)
             {
                 yield return null;
                 continue;
             }
-            // A spin costs 300. A balance between 1 and 299 still spins and goes negative, and the
-            // loop then idles.
+            // A spin costs 300.
             m_Credit -= 300;
             SetCreditText(m_Credit);
             SetSlotImgs();
@@ -554,7 +555,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
             {
                 // Each line's confirm indices sit in a block of eight: line 0 uses 1–7, line 1
                 // uses 9–15 and line 2 uses 17–23. So index < 8 + 8*i means line i scored. For
-                // example, 10 < 16 is a win on line 1, while 0, 8 and 16 mean no win.
+                // example, 10 < 16 is a win on line 1, while 8, 16 and 24 mean no win.
                 if (m_DangchumList[i] < 8 + (i * 8))
                 {
                     m_GreenLineEft.OnoffLineEft(i, true);
@@ -778,7 +779,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
                 yield return SetEventStatus(true);
             }
 
-            if (m_Credit > 0)
+            if (m_Credit >= 300)
             {
                 yield return BounceSlots();
             }

@@ -137,7 +137,7 @@ public class Slot : MonoBehaviour
 			if (slotInfo.m_Type == type)
 			{
 				slotInfo = this.m_SlotSetter.GetTypeInfo(array[num3]);
-				while (slotInfo.m_Type == typeInfo.m_Type)
+				while (slotInfo.m_Type == typeInfo.m_Type || slotInfo.m_Type == slotInfo2.m_Type)
 				{
 					num3 = UnityEngine.Random.Range(0, array.Length);
 					slotInfo = this.m_SlotSetter.GetTypeInfo(array[num3]);

@@ -32,6 +32,8 @@ public class load : MonoBehaviour
             }
 
             yield return www;
+            if (www.error != null)
+                throw new System.Exception("error" + www.error);
         }
 
         m_Txt.text = "2/4";
@@ -45,6 +47,8 @@ public class load : MonoBehaviour
             }
 
             yield return www;
+            if (www.error != null)
+                throw new System.Exception("error" + www.error);
         }
 
         m_Txt.text = "3/4";
@@ -58,6 +62,8 @@ public class load : MonoBehaviour
             }
 
             yield return www;
+            if (www.error != null)
+                throw new System.Exception("error" + www.error);
         }
 
         m_Txt.text = "4/4";
@@ -82,7 +88,7 @@ public class load : MonoBehaviour
             AssetBundleRequest request = bundle.LoadAssetAsync("Main Camera", typeof(GameObject));
 
             yield return request;
-            if (request != null)
+            if (request.asset != null)
             {
                 GameObject cube = Instantiate(request.asset) as GameObject;
 

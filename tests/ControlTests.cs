@@ -53,7 +53,7 @@ public class ControlTests
         Assert.Equal("7", PlayerPrefs.GetString("MachineNum", ""));
         game.Step();
         Assert.Equal("9700", game.Logic.m_Credits.m_Text.text);
-        Assert.True(game.StepUntil(() => game.Logic.m_Credit < 9700));
+        Assert.True(game.StepUntil(() => game.Logic.m_Credit < 9700, realTime: true));
         Assert.Equal(9400, game.Logic.m_Credit);
     }
 

@@ -54,7 +54,7 @@ public sealed class Game : IDisposable
     {
         bool done = false;
         Logic.StartCoroutine(Track(routine, () => done = true));
-        Assert.True(StepUntil(() => done), "the coroutine did not end");
+        Assert.True(StepUntil(() => done, realTime: true), "the coroutine did not end");
     }
 
     private static IEnumerator Track(IEnumerator routine, Action done)

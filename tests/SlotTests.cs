@@ -60,4 +60,15 @@ public class SlotTests
         Assert.Equal(22500, PlayerPrefs.GetInt("Score", 0));
         Assert.Equal(0, logic.m_UpScoreReserve);
     }
+
+    [Fact]
+    public void NormalThreeSlotEventComesAtItsRateAndSpreadsOverItsTypes()
+    {
+        using Game game = new Game();
+        ChanceSetting chance = game.Logic.m_ChanceSet;
+        // 0.225% of draws is about 225 in 100000; whole-number draws would give about 1000.
+        Assert.InRange(Enumerable.Range(0, 100000).Count(_ => chance.GetIsNormal3Slot()), 100, 400);
+        // Type 30 holds 40 of the 900 draws, about 89 in 2000; draws past 900 would give about 1600.
+        Assert.InRange(Enumerable.Range(0, 2000).Count(_ => chance.GetNormalSlot3EventType() == 30), 30, 200);
+    }
 }

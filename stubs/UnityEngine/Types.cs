@@ -99,6 +99,12 @@ namespace UnityEngine
         {
             return max <= min ? min : s_Random.Next(min, max);
         }
+
+        /// <summary>A float from min up to max.</summary>
+        public static float Range(float min, float max)
+        {
+            return min + (float)s_Random.NextDouble() * (max - min);
+        }
     }
 
     public static class Time
