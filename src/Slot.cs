@@ -53,7 +53,7 @@ public class Slot : MonoBehaviour
 
 	public IEnumerator MoveSlot()
 	{
-		yield return this.m_SlotMoves.logicss();
+		yield return this.m_SlotMoves.MoveSlot();
 		yield break;
 	}
 

@@ -38,7 +38,7 @@ public class SlotMove : MonoBehaviour
 	/// <summary>
 	/// Full spin lasts m_LoopTime; ReSlot uses a fixed 2 seconds.
 	/// </summary>
-	public IEnumerator logicss()
+	public IEnumerator MoveSlot()
 	{
 		yield return this.LoopSlotCorutine(this.m_LoopTime);
 		yield return this.DstCorutine();
@@ -87,10 +87,10 @@ public class SlotMove : MonoBehaviour
 
 	private IEnumerator LoopSlotCorutine(float time)
 	{
-		float aa = time;
-		while (aa > 0f)
+		float remainTime = time;
+		while (remainTime > 0f)
 		{
-			aa -= Time.deltaTime;
+			remainTime -= Time.deltaTime;
 			// Depends only on the total time, not elapsed time, so speed stays constant for the
 			// whole spin; with time 3, sin is about 0.14, per 0.57, speed about 7760.
 			float per = (Mathf.Sin(time) + 1f) * 0.5f;
