@@ -35,20 +35,20 @@ public class Slot : MonoBehaviour
 			this.m_SlotImgs[i].sprite = infos[i].m_Spr;
 		}
 		// Picks three result symbols with pairwise different types.
-		int num = UnityEngine.Random.Range(0, infos.Length);
-		this.m_Item[0].SetInfo(infos[num]);
-		int num2 = UnityEngine.Random.Range(0, infos.Length);
-		while (infos[num].m_Type == infos[num2].m_Type)
+		int firstIdx = UnityEngine.Random.Range(0, infos.Length);
+		this.m_Item[0].SetInfo(infos[firstIdx]);
+		int secondIdx = UnityEngine.Random.Range(0, infos.Length);
+		while (infos[firstIdx].m_Type == infos[secondIdx].m_Type)
 		{
-			num2 = UnityEngine.Random.Range(0, infos.Length);
+			secondIdx = UnityEngine.Random.Range(0, infos.Length);
 		}
-		this.m_Item[1].SetInfo(infos[num2]);
-		int num3 = UnityEngine.Random.Range(0, infos.Length);
-		while (infos[num].m_Type == infos[num3].m_Type || infos[num2].m_Type == infos[num3].m_Type)
+		this.m_Item[1].SetInfo(infos[secondIdx]);
+		int thirdIdx = UnityEngine.Random.Range(0, infos.Length);
+		while (infos[firstIdx].m_Type == infos[thirdIdx].m_Type || infos[secondIdx].m_Type == infos[thirdIdx].m_Type)
 		{
-			num3 = UnityEngine.Random.Range(0, infos.Length);
+			thirdIdx = UnityEngine.Random.Range(0, infos.Length);
 		}
-		this.m_Item[2].SetInfo(infos[num3]);
+		this.m_Item[2].SetInfo(infos[thirdIdx]);
 	}
 
 	public IEnumerator MoveSlot()
@@ -99,32 +99,33 @@ public class Slot : MonoBehaviour
 	{
 		SlotInfo typeInfo = this.m_SlotSetter.GetTypeInfo(type);
 		this.m_Item[itemIdx].SetInfo(typeInfo);
-		int num = 0;
-		int num2 = 0;
+		int otherIdx = 0;
+		int otherIdx2 = 0;
 		if (itemIdx == 0)
 		{
-			num = 1;
-			num2 = 2;
+			otherIdx = 1;
+			otherIdx2 = 2;
 		}
 		else if (itemIdx == 1)
 		{
-			num = 0;
-			num2 = 2;
+			otherIdx = 0;
+			otherIdx2 = 2;
 		}
 		else if (itemIdx == 2)
 		{
-			num = 0;
-			num2 = 1;
+			otherIdx = 0;
+			otherIdx2 = 1;
 		}
 		SlotInfo slotInfo = null;
 		SlotInfo slotInfo2 = null;
-		// Only the items at num and num2 are read, so a null m_Item[1] skips the whole fix-up.
+		// Only the items at otherIdx and otherIdx2 are read, so a null m_Item[1] skips the whole
+		// fix-up.
 		if (this.m_Item[1] != null)
 		{
-			slotInfo = this.m_Item[num].GetInfo();
-			slotInfo2 = this.m_Item[num2].GetInfo();
+			slotInfo = this.m_Item[otherIdx].GetInfo();
+			slotInfo2 = this.m_Item[otherIdx2].GetInfo();
 		}
-		SlotType[] array = new SlotType[]
+		SlotType[] fillerTypes = new SlotType[]
 		{
 			SlotType.Bell,
 			SlotType.Mango,
@@ -133,28 +134,28 @@ public class Slot : MonoBehaviour
 		};
 		if (slotInfo != null && slotInfo2 != null)
 		{
-			int num3 = UnityEngine.Random.Range(0, array.Length);
+			int fillerIdx = UnityEngine.Random.Range(0, fillerTypes.Length);
 			if (slotInfo.m_Type == type)
 			{
-				slotInfo = this.m_SlotSetter.GetTypeInfo(array[num3]);
+				slotInfo = this.m_SlotSetter.GetTypeInfo(fillerTypes[fillerIdx]);
 				while (slotInfo.m_Type == typeInfo.m_Type || slotInfo.m_Type == slotInfo2.m_Type)
 				{
-					num3 = UnityEngine.Random.Range(0, array.Length);
-					slotInfo = this.m_SlotSetter.GetTypeInfo(array[num3]);
+					fillerIdx = UnityEngine.Random.Range(0, fillerTypes.Length);
+					slotInfo = this.m_SlotSetter.GetTypeInfo(fillerTypes[fillerIdx]);
 				}
-				this.m_Item[num].SetInfo(slotInfo);
+				this.m_Item[otherIdx].SetInfo(slotInfo);
 			}
 			if (slotInfo2.m_Type == type)
 			{
-				num3 = UnityEngine.Random.Range(0, array.Length);
-				slotInfo2 = this.m_SlotSetter.GetTypeInfo(array[num3]);
+				fillerIdx = UnityEngine.Random.Range(0, fillerTypes.Length);
+				slotInfo2 = this.m_SlotSetter.GetTypeInfo(fillerTypes[fillerIdx]);
 				// Also keeps the two replaced items apart, so all three stay distinct.
 				while (slotInfo2.m_Type == typeInfo.m_Type || slotInfo.m_Type == slotInfo2.m_Type)
 				{
-					num3 = UnityEngine.Random.Range(0, array.Length);
-					slotInfo2 = this.m_SlotSetter.GetTypeInfo(array[num3]);
+					fillerIdx = UnityEngine.Random.Range(0, fillerTypes.Length);
+					slotInfo2 = this.m_SlotSetter.GetTypeInfo(fillerTypes[fillerIdx]);
 				}
-				this.m_Item[num2].SetInfo(slotInfo2);
+				this.m_Item[otherIdx2].SetInfo(slotInfo2);
 			}
 		}
 	}
@@ -167,37 +168,35 @@ public class Slot : MonoBehaviour
 		SlotInfo info = this.m_Item[itemIdx].GetInfo();
 		SlotInfo slotInfo = null;
 		SlotInfo slotInfo2 = null;
-		SlotInfo[] array = null;
-		SlotInfo[] array2 = null;
+		SlotInfo[] infos = null;
+		SlotInfo[] infos2 = null;
 		for (int i = 0; i < this.m_Item.Length; i++)
 		{
 			if (i != itemIdx)
 			{
-				// Both slots grab the first other item, so array2 is built from that item's list
+				// Both slots grab the first other item, so infos2 is built from that item's list
 				// too.
 				if (slotInfo == null)
 				{
 					slotInfo = this.m_Item[i].GetInfo();
 					SlotType[] slotTypes = this.m_SlotSetter.SettingList(i);
-					array = this.m_SlotSetter.GetRandomSprites(slotTypes);
+					infos = this.m_SlotSetter.GetRandomSprites(slotTypes);
 				}
 				if (slotInfo2 == null)
 				{
 					slotInfo2 = this.m_Item[i].GetInfo();
 					SlotType[] slotTypes = this.m_SlotSetter.SettingList(i);
-					array2 = this.m_SlotSetter.GetRandomSprites(slotTypes);
+					infos2 = this.m_SlotSetter.GetRandomSprites(slotTypes);
 				}
 			}
 		}
 		while (info.m_Type == slotInfo.m_Type || slotInfo.m_Type == slotInfo2.m_Type)
 		{
-			int num = UnityEngine.Random.Range(0, array.Length);
-			slotInfo = array[num];
+			slotInfo = infos[UnityEngine.Random.Range(0, infos.Length)];
 		}
 		while (info.m_Type == slotInfo2.m_Type || slotInfo.m_Type == slotInfo2.m_Type)
 		{
-			int num2 = UnityEngine.Random.Range(0, array2.Length);
-			slotInfo2 = array2[num2];
+			slotInfo2 = infos2[UnityEngine.Random.Range(0, infos2.Length)];
 		}
 		// Writes the two picks back in order onto the non-fixed items.
 		for (int j = 0; j < this.m_Item.Length; j++)
