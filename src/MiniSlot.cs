@@ -33,25 +33,24 @@ public class MiniSlot : MonoBehaviour
 		}
 		else
 		{
-			int num = UnityEngine.Random.Range(0, 10);
+			int rand = UnityEngine.Random.Range(0, 10);
 			// On a loss, column 1 differs from the chosen type 3 times in 10, otherwise it repeats
 			// it as a near miss.
-			if (num < 3)
+			if (rand < 3)
 			{
 				// The loop needs at least one entry here other than the chosen type, or it never
 				// ends.
-				int[] array = new int[]
+				SlotType[] otherTypes = new SlotType[]
 				{
-					0,
-					2,
-					3,
-					4
+					SlotType.Joker,
+					SlotType.Bar3,
+					SlotType.Bar2,
+					SlotType.Bar1
 				};
-				int num2 = UnityEngine.Random.Range(0, array.Length);
-				SlotType slotType = (SlotType)array[num2];
+				SlotType slotType = otherTypes[UnityEngine.Random.Range(0, otherTypes.Length)];
 				while (type == slotType)
 				{
-					slotType = (SlotType)array[UnityEngine.Random.Range(0, array.Length)];
+					slotType = otherTypes[UnityEngine.Random.Range(0, otherTypes.Length)];
 				}
 				this.m_Slots[1].TargetSelect(0, slotType);
 			}
@@ -66,18 +65,17 @@ public class MiniSlot : MonoBehaviour
 		}
 		else
 		{
-			int[] array = new int[]
+			SlotType[] otherTypes = new SlotType[]
 			{
-				0,
-				2,
-				3,
-				4
+				SlotType.Joker,
+				SlotType.Bar3,
+				SlotType.Bar2,
+				SlotType.Bar1
 			};
-			int num2 = UnityEngine.Random.Range(0, array.Length);
-			SlotType slotType = (SlotType)array[num2];
+			SlotType slotType = otherTypes[UnityEngine.Random.Range(0, otherTypes.Length)];
 			while (type == slotType)
 			{
-				slotType = (SlotType)array[UnityEngine.Random.Range(0, array.Length)];
+				slotType = otherTypes[UnityEngine.Random.Range(0, otherTypes.Length)];
 			}
 			this.m_Slots[2].TargetSelect(0, slotType);
 		}
