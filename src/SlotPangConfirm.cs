@@ -57,88 +57,88 @@ public class SlotPangConfirm : MonoBehaviour
 	/// </summary>
 	public int ConfirmFirstLine()
 	{
-		int num = 0;
+		int sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First4Line.Length; i++)
 		{
 			if (this.m_First4Line[0].m_Info.m_Type == this.m_First4Line[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 4)
+		if (sameSlotCnt == 4)
 		{
 			return 1;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First3Line1.Length; i++)
 		{
 			if (this.m_First3Line1[0].m_Info.m_Type == this.m_First3Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 2;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First3Line2.Length; i++)
 		{
 			if (this.m_First3Line2[0].m_Info.m_Type == this.m_First3Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 3;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First3Line3.Length; i++)
 		{
 			if (this.m_First3Line3[0].m_Info.m_Type == this.m_First3Line3[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 4;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First3Line4.Length; i++)
 		{
 			if (this.m_First3Line4[0].m_Info.m_Type == this.m_First3Line4[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 5;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First2Line1.Length; i++)
 		{
 			if (this.m_First2Line1[0].m_Info.m_Type == this.m_First2Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
 		// Two of a kind pays only for cherries.
-		if (num == 2 && this.m_First2Line1[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_First2Line1[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 6;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First2Line2.Length; i++)
 		{
 			if (this.m_First2Line2[0].m_Info.m_Type == this.m_First2Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_First2Line2[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_First2Line2[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 7;
 		}
@@ -150,87 +150,87 @@ public class SlotPangConfirm : MonoBehaviour
 	/// </summary>
 	public int ConfirmSecondLine()
 	{
-		int num = 0;
+		int sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second4Line.Length; i++)
 		{
 			if (this.m_Second4Line[0].m_Info.m_Type == this.m_Second4Line[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 4)
+		if (sameSlotCnt == 4)
 		{
 			return 9;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second3Line1.Length; i++)
 		{
 			if (this.m_Second3Line1[0].m_Info.m_Type == this.m_Second3Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 10;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second3Line2.Length; i++)
 		{
 			if (this.m_Second3Line2[0].m_Info.m_Type == this.m_Second3Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 11;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second3Line3.Length; i++)
 		{
 			if (this.m_Second3Line3[0].m_Info.m_Type == this.m_Second3Line3[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 12;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second3Line4.Length; i++)
 		{
 			if (this.m_Second3Line4[0].m_Info.m_Type == this.m_Second3Line4[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 13;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second2Line1.Length; i++)
 		{
 			if (this.m_Second2Line1[0].m_Info.m_Type == this.m_Second2Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Second2Line1[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Second2Line1[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 14;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second2Line2.Length; i++)
 		{
 			if (this.m_Second2Line2[0].m_Info.m_Type == this.m_Second2Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Second2Line2[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Second2Line2[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 15;
 		}
@@ -242,87 +242,87 @@ public class SlotPangConfirm : MonoBehaviour
 	/// </summary>
 	public int ConfirmThirdLine()
 	{
-		int num = 0;
+		int sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third4Line.Length; i++)
 		{
 			if (this.m_Third4Line[0].m_Info.m_Type == this.m_Third4Line[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 4)
+		if (sameSlotCnt == 4)
 		{
 			return 17;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third3Line1.Length; i++)
 		{
 			if (this.m_Third3Line1[0].m_Info.m_Type == this.m_Third3Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 18;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third3Line2.Length; i++)
 		{
 			if (this.m_Third3Line2[0].m_Info.m_Type == this.m_Third3Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 19;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third3Line3.Length; i++)
 		{
 			if (this.m_Third3Line3[0].m_Info.m_Type == this.m_Third3Line3[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 20;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third3Line4.Length; i++)
 		{
 			if (this.m_Third3Line4[0].m_Info.m_Type == this.m_Third3Line4[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 21;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third2Line1.Length; i++)
 		{
 			if (this.m_Third2Line1[0].m_Info.m_Type == this.m_Third2Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Third2Line1[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Third2Line1[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 22;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third2Line2.Length; i++)
 		{
 			if (this.m_Third2Line2[0].m_Info.m_Type == this.m_Third2Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Third2Line2[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Third2Line2[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 23;
 		}
@@ -334,63 +334,63 @@ public class SlotPangConfirm : MonoBehaviour
 	/// </summary>
 	public int LastConfirmFirstLine()
 	{
-		int num = 0;
+		int sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First4Line.Length; i++)
 		{
 			if (this.m_First4Line[0].m_Info.m_Type == this.m_First4Line[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 4)
+		if (sameSlotCnt == 4)
 		{
 			return 1;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First3Line1.Length; i++)
 		{
 			if (this.m_First3Line1[0].m_Info.m_Type == this.m_First3Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 2;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First3Line2.Length; i++)
 		{
 			if (this.m_First3Line2[0].m_Info.m_Type == this.m_First3Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 3;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First2Line1.Length; i++)
 		{
 			if (this.m_First2Line1[0].m_Info.m_Type == this.m_First2Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_First2Line1[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_First2Line1[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 6;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_First2Line2.Length; i++)
 		{
 			if (this.m_First2Line2[0].m_Info.m_Type == this.m_First2Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_First2Line2[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_First2Line2[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 7;
 		}
@@ -402,63 +402,63 @@ public class SlotPangConfirm : MonoBehaviour
 	/// </summary>
 	public int LastConfirmSecondLine()
 	{
-		int num = 0;
+		int sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second4Line.Length; i++)
 		{
 			if (this.m_Second4Line[0].m_Info.m_Type == this.m_Second4Line[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 4)
+		if (sameSlotCnt == 4)
 		{
 			return 9;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second3Line1.Length; i++)
 		{
 			if (this.m_Second3Line1[0].m_Info.m_Type == this.m_Second3Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 10;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second3Line2.Length; i++)
 		{
 			if (this.m_Second3Line2[0].m_Info.m_Type == this.m_Second3Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 11;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second2Line1.Length; i++)
 		{
 			if (this.m_Second2Line1[0].m_Info.m_Type == this.m_Second2Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Second2Line1[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Second2Line1[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 14;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Second2Line2.Length; i++)
 		{
 			if (this.m_Second2Line2[0].m_Info.m_Type == this.m_Second2Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Second2Line2[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Second2Line2[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 15;
 		}
@@ -470,63 +470,63 @@ public class SlotPangConfirm : MonoBehaviour
 	/// </summary>
 	public int LastConfirmThirdLine()
 	{
-		int num = 0;
+		int sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third4Line.Length; i++)
 		{
 			if (this.m_Third4Line[0].m_Info.m_Type == this.m_Third4Line[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 4)
+		if (sameSlotCnt == 4)
 		{
 			return 17;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third3Line1.Length; i++)
 		{
 			if (this.m_Third3Line1[0].m_Info.m_Type == this.m_Third3Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 18;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third3Line2.Length; i++)
 		{
 			if (this.m_Third3Line2[0].m_Info.m_Type == this.m_Third3Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 3)
+		if (sameSlotCnt == 3)
 		{
 			return 19;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third2Line1.Length; i++)
 		{
 			if (this.m_Third2Line1[0].m_Info.m_Type == this.m_Third2Line1[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Third2Line1[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Third2Line1[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 22;
 		}
-		num = 0;
+		sameSlotCnt = 0;
 		for (int i = 0; i < this.m_Third2Line2.Length; i++)
 		{
 			if (this.m_Third2Line2[0].m_Info.m_Type == this.m_Third2Line2[i].m_Info.m_Type)
 			{
-				num++;
+				sameSlotCnt++;
 			}
 		}
-		if (num == 2 && this.m_Third2Line2[0].m_Info.m_Type == SlotType.Cherry)
+		if (sameSlotCnt == 2 && this.m_Third2Line2[0].m_Info.m_Type == SlotType.Cherry)
 		{
 			return 23;
 		}
