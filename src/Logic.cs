@@ -306,8 +306,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
                 {
                     if (m_EventList.Count == 0)
                     {
-                        bool temp6 = m_ChanceSet.GetTargetRand();
-                        if (temp6)
+                        if (m_ChanceSet.GetTargetRand())
                         {
                             if (!m_IsTargetEventOn)
                             {
@@ -2550,22 +2549,22 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
         {
             if (m_TargetEventCnt <= -1)
             {
-                bool temp6 = false;
-                bool temp7 = m_ChanceSet.GetIsFire();
+                bool isBbangguCherry = false;
+                bool isFire = m_ChanceSet.GetIsFire();
                 // A server fire event always takes the fire branch and skips the ship-cherry roll.
                 if (m_IsEventFire)
                 {
                     m_IsPossibleFire = true;
-                    temp7 = m_IsEventFire;
+                    isFire = m_IsEventFire;
                 }
                 else
                 {
-                    temp6 = m_ChanceSet.GetIsBBangGGuCherry();
+                    isBbangguCherry = m_ChanceSet.GetIsBBangGGuCherry();
 
                 }
                 if (m_IsTargetEventOn)
                 {
-                    if (temp6)
+                    if (isBbangguCherry)
                     {
                         // 함선 BBANG2_체리 -- Dragon
                         if (m_AfterBbangguCherryCnt <= 0)
@@ -2574,7 +2573,7 @@ public class Logic : SJUtil.SJUtilObjectSingletone<Logic>
                             m_AfterBbangguCherryCnt = m_ChanceSet.GetAfterCherryDragonCnt();
                         }
                     }
-                    else if (temp7)
+                    else if (isFire)
                     {
                         //함선--체리 
                         m_IsPossibleFire = true;
