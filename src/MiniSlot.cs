@@ -114,7 +114,6 @@ public class MiniSlot : MonoBehaviour
 		yield return this.m_Slots[2].MoveSlot();
 		SoundMgr.Instance.PlayLoopSound(false);
 		yield return new WaitForSeconds(1f);
-		yield break;
 	}
 
 	/// <summary>
@@ -136,7 +135,6 @@ public class MiniSlot : MonoBehaviour
 			yield return null;
 		}
 		yield return new WaitForSeconds(2f);
-		yield break;
 	}
 
 	private void Start()

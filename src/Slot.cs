@@ -54,7 +54,6 @@ public class Slot : MonoBehaviour
 	public IEnumerator MoveSlot()
 	{
 		yield return this.m_SlotMoves.MoveSlot();
-		yield break;
 	}
 
 	public IEnumerator ReSlot()
@@ -63,7 +62,6 @@ public class Slot : MonoBehaviour
 		yield return this.m_SlotMoves.ReSlot();
 		SoundMgr.Instance.PlayLoopSound(false);
 		yield return new WaitForSeconds(1f);
-		yield break;
 	}
 
 	public IEnumerator NoDangchumReSlot()
@@ -73,13 +71,11 @@ public class Slot : MonoBehaviour
 		yield return this.m_SlotMoves.ReSlot();
 		SoundMgr.Instance.PlayLoopSound(false);
 		yield return new WaitForSeconds(1f);
-		yield break;
 	}
 
 	public IEnumerator BounceSlot()
 	{
 		yield return this.m_SlotMoves.BounceCorutine();
-		yield break;
 	}
 
 	/// <summary>

@@ -42,14 +42,12 @@ public class SlotMove : MonoBehaviour
 	{
 		yield return this.LoopSlotCorutine(this.m_LoopTime);
 		yield return this.DstCorutine();
-		yield break;
 	}
 
 	public IEnumerator ReSlot()
 	{
 		yield return this.LoopSlotCorutine(2f);
 		yield return this.DstCorutine();
-		yield break;
 	}
 
 	/// <summary>
@@ -69,7 +67,6 @@ public class SlotMove : MonoBehaviour
 		// Snaps to the final target whatever the interpolation reached.
 		this.m_SrcTF.position = this.m_FinalDstTF.position;
 		SoundMgr.Instance.PlaySlotEndSound();
-		yield break;
 	}
 
 	public IEnumerator BounceCorutine()
@@ -82,7 +79,6 @@ public class SlotMove : MonoBehaviour
 			yield return null;
 		}
 		this.m_UseTime = 0f;
-		yield break;
 	}
 
 	private IEnumerator LoopSlotCorutine(float time)
@@ -106,6 +102,5 @@ public class SlotMove : MonoBehaviour
 			yield return null;
 		}
 		base.transform.position = this.m_OrgPos;
-		yield break;
 	}
 }
